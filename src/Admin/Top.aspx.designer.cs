@@ -1,0 +1,9 @@
+namespace Bag.Web.Admin
+{
+    public partial class Top
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.LinkButton btnExit;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Bag.Web
+{
+    public partial class ProductFrame
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
