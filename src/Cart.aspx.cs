@@ -63,7 +63,7 @@ namespace Bag.Web
         //继续购物
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            Response.Redirect("index.aspx");
+            Response.Redirect("Default.aspx");
         }
         
         //去结算

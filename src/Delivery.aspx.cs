@@ -21,7 +21,7 @@ namespace Bag.Web
                 {
                     if (Session["myorder"] != null) //进入确认页面需要产品信息
                     {
-                        Consignee cons = (Consignee)Session["cons"];
+                        Bag.Modle.Consignee cons = (Bag.Modle.Consignee)Session["cons"];
                         if (cons != null)//进入确认页面需要收货地址信息
                         {
                             Label1.Text = cons.ConName;
@@ -75,7 +75,7 @@ namespace Bag.Web
                 ship.ID = 2;
                 ship.ShipName = "货到付款";
                 Dictionary<int, MyOrder> orderlist = (Dictionary<int, MyOrder>)Session["myorder"];
-                Consignee cons = (Consignee)Session["cons"];
+                Bag.Modle.Consignee cons = (Bag.Modle.Consignee)Session["cons"];
                 Modle.User u = (Modle.User)Session["user"];
 
                 if (u != null && orderlist != null && cons != null && ship != null)

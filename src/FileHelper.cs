@@ -516,7 +516,6 @@ namespace Bag.Web
 
 
             SmtpClient sc = new SmtpClient(smtp);
-            sc.UseDefaultCredentials = true;
 
             sc.Credentials = new System.Net.NetworkCredential(username, password);//发件人验证
 

@@ -21,7 +21,7 @@ namespace Bag.Web.Admin
                 Response.Redirect("~/admin/");
             try
             {
-                FeedBack feedBackModle = new FeedBack();
+                Bag.Modle.FeedBack feedBackModle = new Bag.Modle.FeedBack();
                 feedBackModle = new FeedBackManager().GetFeedBackByID(int.Parse(Request.QueryString["id"].ToString()));
 
                 txtTitle.Text = feedBackModle.FTitle;

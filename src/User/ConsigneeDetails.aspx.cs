@@ -23,7 +23,7 @@ namespace Bag.Web.User
                 if (Request["id"] != null)
                 {
                     ConsigneeManager cm = new ConsigneeManager();
-                    Consignee cons = cm.GetModle(Convert.ToInt32(Request["ID"]));
+                    Bag.Modle.Consignee cons = cm.GetModle(Convert.ToInt32(Request["ID"]));
                     this.TextBox1.Text = cons.ConName;
                     string[] address = cons.ConAddress.Split(' ');
                     int? pid = address[0] != "" ? ((List<Province>)Application["province"]).Where(p => p.ProName == address[0]).Select(p => p.ID).First() : 0;
@@ -47,7 +47,7 @@ namespace Bag.Web.User
 
             if (!(this.TextBox4.Text.Trim() == "" && this.TextBox5.Text.Trim() == ""))
             {
-                Consignee consignee = new Consignee();
+                Bag.Modle.Consignee consignee = new Bag.Modle.Consignee();
                 consignee.ConName = this.TextBox1.Text.Trim();
                 consignee.ConAddress = this.ddlProvince.SelectedItem.Text + " " + this.ddlCity.SelectedItem.Text + " " + this.ddlVilliage.SelectedItem.Text + " " + this.TextBox2.Text.Trim();
                 consignee.Zip = this.TextBox3.Text.Trim();

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using Bag.DAL;
+using Bag.Modle;
+
+namespace Bag.BLL
+{
+    /// <summary>
+    /// 订单管理
+    /// </summary>
+    public class OrderManager
+    {
+        public DataTable GetTable(string sql)
+        {
+            return SqlHelper.GetTable(sql);
+        }
+
+        public List<Order> GetList(string sql)
+        {
+            return SqlHelper.GetList<Order>(sql);
+        }
+
+        public Order GetModle(int id)
+        {
+            return SqlHelper.GetModle<Order>("select * from [Order] where id=@id", new SqlParameter("@id", id));
+        }
+
+        public int UpdOrder(Order o)
+        {
+            return SqlHelper.Update("[Order]", o);
+        }
+
+        /// <summary>
+        /// 在一个事务中写入订单及其明细，返回订单 id，失败返回 0
+        /// </summary>
+        public int SubmitOrder(Order order, List<OrderList> lines)
+        {
+            return SqlHelper.InTransaction(tran =>
+            {
+                int id = SqlHelper.Insert("[Order]", order, tran);
+                foreach (OrderList line in lines)
+                    SqlHelper.Insert("OrderList", line, tran);
+                return id;
+            });
+        }
+
+        public int DelOrderBySql(string sql)
+        {
+            return SqlHelper.ExecuteNonQuery(sql);
+        }
+
+        public bool UpdOrderBySql(string sql)
+        {
+            return SqlHelper.ExecuteNonQuery(sql) > 0;
+        }
+    }
+
+    /// <summary>
+    /// 订单明细
+    /// </summary>
+    public class OrderListManager
+    {
+        /// <summary>
+        /// 含有该商品的订单明细数
+        /// </summary>
+        public int ExitOrderList(int pid)
+        {
+            return Convert.ToInt32(SqlHelper.ExecuteScalar("select count(*) from OrderList where pID=@pID", new SqlParameter("@pID", pid)));
+        }
+    }
+
+    /// <summary>
+    /// 订单状态
+    /// </summary>
+    public class OrderStateManager
+    {
+        public List<OrderState> GetList(string where)
+        {
+            return SqlHelper.GetList<OrderState>("select * from OrderState" + (string.IsNullOrEmpty(where) ? "" : " where " + where) + " order by id");
+        }
+    }
+}

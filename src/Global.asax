@@ -1,0 +1,1 @@
+<%@ Application Inherits="Bag.Web.Global" Language="C#" %>

@@ -1,0 +1,16 @@
+using System;
+
+namespace Bag.Modle
+{
+    /// <summary>
+    /// EmcLove
+    /// </summary>
+    [Serializable]
+    public class EmcLove
+    {
+        public int? ID { get; set; }
+        public string Title { get; set; }
+        public string Content { get; set; }
+        public int? Lover { get; set; }
+    }
+}
