@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="PCAService.asmx.cs" Class="BRARETEC.UI.PCAService" %>
