@@ -208,11 +208,12 @@ namespace Bag.Web.Tests
         /// </summary>
         public Browser ClickLink(string textOrTarget, int index = 0, params (string, string)[] values)
         {
-            var links = Doc.QuerySelectorAll("a[href*='PostBack']").Select(a => (a.TextContent.Trim(), Regex.Match(a.GetAttribute("href"), "\"([^\"]+)\"|'([^']+)'")))
-                .Where(l => l.Item1 == textOrTarget || (l.Item2.Groups[1].Value + l.Item2.Groups[2].Value).EndsWith(textOrTarget)).ToList();
+            // 链接的前两个引号内的值：回发目标和参数
+            var links = Doc.QuerySelectorAll("a[href*='PostBack']").Select(a => (a.TextContent.Trim(),
+                Regex.Matches(a.GetAttribute("href"), "\"([^\"]*)\"|'([^']*)'").Select(m => m.Groups[1].Value + m.Groups[2].Value).ToList()))
+                .Where(l => l.Item1 == textOrTarget || l.Item2[0].EndsWith(textOrTarget)).ToList();
             Assert.True(links.Count > index, "no link " + textOrTarget + " in " + Url);
-            Match m = links[index].Item2;
-            return PostBack(m.Groups[1].Value + m.Groups[2].Value, "", values);
+            return PostBack(links[index].Item2[0], links[index].Item2.Count > 1 ? links[index].Item2[1] : "", values);
         }
 
         /// <summary>
