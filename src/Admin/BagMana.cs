@@ -78,7 +78,7 @@ namespace Bag.Web.Admin
                 }
 
             }
-            GridView1.DataBind();
+            BindMethod();
         }
         protected void LinkButton3_Click(object sender, EventArgs e)
         {
