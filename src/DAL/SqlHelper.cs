@@ -61,9 +61,11 @@ namespace Bag.DAL
         {
             return Execute(null, sql, parms, cmd =>
             {
+                // 用 DataAdapter 填充：DataTable.Load 会按 SQLite 报出的主键合并同键的行（如 View_MyBags 一单多件）
                 DataTable dt = new DataTable();
-                using (DbDataReader reader = cmd.ExecuteReader())
-                    dt.Load(reader);
+                DbDataAdapter da = DbProviderFactories.GetFactory(cmd.Connection).CreateDataAdapter();
+                da.SelectCommand = cmd;
+                da.Fill(dt);
                 return dt;
             });
         }
