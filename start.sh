@@ -9,6 +9,7 @@ PORT=${2:-8080}
 FCGI_PORT=${FCGI_PORT:-$((PORT + 1))}
 MAIL_DIR=${MAIL_DIR:-$SITE/App_Data/Mail}
 RUN=$(mktemp -d)
+chmod 755 "$RUN"  # nginx 的 worker（nobody）要写入其中的临时目录（大的请求体和响应）
 pids=()
 stop() {
     trap - INT TERM EXIT
