@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -113,10 +112,10 @@ namespace Bag.Web.Tests
             int heldId = AddBag(b, held);
             AddBag(b, free);
             string file = Regex.Match(b.Html, @"sImg/(\d+\.png)").Groups[1].Value;
-            // 订单明细里有 held（只写订单明细即可）
-            string db = Path.Combine(site.Root, "App_Data", "Bag.db");
-            Process.Start("/usr/bin/python3", new[] { "-c", "import sqlite3,sys;c=sqlite3.connect(sys.argv[1]);c.execute(sys.argv[2]);c.commit()",
-                db, $"insert into OrderList (orderNum, pID, bagNum) values ('T{heldId}', {heldId}, 1)" }).WaitForExit();
+            // 有会员订购了 held
+            Browser member = site.NewBrowser();
+            member.RegisterMember();
+            Assert.NotEqual("", member.PlaceOrder(heldId));
 
             b.Get("BagMana.aspx");
             Assert.Equal("是", Row(Act(b, free, "LinkButton6"), free).QuerySelector("a").TextContent);

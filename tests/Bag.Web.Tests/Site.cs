@@ -168,6 +168,21 @@ namespace Bag.Web.Tests
         }
 
         /// <summary>
+        /// 新会员下单：商品放入购物车，填新收货地址（广东省 广州市 天河区），货到付款提交，返回订单 id
+        /// </summary>
+        public string PlaceOrder(params int[] bagIds)
+        {
+            foreach (int id in bagIds)
+                Get("/AddCart.aspx?id=" + id);
+            Get("/Consignee.aspx");
+            foreach (string list in new[] { "ddlProvince", "ddlCity" })
+                PostBack(Field(list).GetAttribute("name"), "", (list, "1"));
+            Click("ImageButton1", ("TextBox1", "收货人"), ("ddlVilliage", "1"), ("TextBox2", "1号"), ("TextBox3", "510000"), ("TextBox4", "13800000000"));
+            Click("ImageButton1", ("ship", "RadioButton2"));
+            return Regex.Match(Url, @"orderID=(\d+)").Groups[1].Value;
+        }
+
+        /// <summary>
         /// 以初始管理员 admin 登录后台
         /// </summary>
         public Browser LoginAdmin()
