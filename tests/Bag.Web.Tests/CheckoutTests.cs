@@ -16,12 +16,16 @@ namespace Bag.Web.Tests
         public CheckoutTests(SiteFixture site)
         {
             this.site = site;
-            // 仅供测试：读出 SQL 查到的行；把支付结果放进 Session
-            File.WriteAllText(Path.Combine(site.Root, "SqlProbe.aspx"), "<%@ Page Language=\"C#\" %><% foreach (System.Data.DataRow r in new Bag.BLL.OrderManager().GetTable(Request[\"q\"]).Rows) Response.Write(string.Join(\"|\", r.ItemArray) + \";\"); %>");
+            // 仅供测试：把支付结果放进 Session
             File.WriteAllText(Path.Combine(site.Root, "SetPram.aspx"), "<%@ Page Language=\"C#\" %><% Session[\"OrderPram\"] = new Bag.Modle.OrderParam { IsTrue = Request[\"ok\"] == \"1\", OrderNum = \"778899\", Price = \"12.50\", TrxId = \"TX1\" }; %>");
         }
 
-        private string Sql(string q) => site.NewBrowser().Get("/SqlProbe.aspx?q=" + System.Uri.EscapeDataString(q)).Html;
+        // 会员的订单页上的订单（含配送、支付、地址、状态）及其明细“商品编号x数量”
+        private static (string, string[]) MyOrder(Browser b, string id)
+        {
+            b.Get("/User/order.aspx?id=" + id);
+            return (b.Doc.Body.TextContent, b.Doc.QuerySelectorAll("table[border] tr").Skip(1).Select(r => r.Children[0].TextContent + "x" + r.Children[3].TextContent).ToArray());
+        }
         private static string Selected(Browser b, string list) => b.Field(list).QuerySelector("option[selected]")?.TextContent;
         private static string[] Options(Browser b, string list) => b.Field(list).QuerySelectorAll("option").Select(o => o.TextContent).ToArray();
         private static Browser Drop(Browser b, string list, string value) => b.PostBack(b.Field(list).GetAttribute("name"), "", (list, value));
@@ -111,12 +115,13 @@ namespace Bag.Web.Tests
             Browser b = SaveAddress(Shopper()).Click("ImageButton1", ("ship", "RadioButton2"));
             Assert.Contains("PayGet.aspx?orderID=", b.Url);
             string id = b.Url.Split('=').Last();
-            string[] order = Sql("select orderNum, payment, sumPrice, sumNum, shipID, conAddress, payStatus from [order] where id=" + id).TrimEnd(';').Split('|');
-            Assert.Equal(new[] { "货到付款", "997", "3", "2", "广东省 深圳市 南山区 科技园1号", "未支付" }, order.Skip(1));
-            Assert.Contains(order[0], b.Html);
+            string num = b.Doc.QuerySelector("span[id$=Label1]").TextContent;
             Assert.Contains("997.00", b.Html);
             Assert.Contains("货到付款", b.Html);
-            Assert.Equal("1|2;6|1;", Sql($"select pID, bagNum from OrderList where orderNum='{order[0]}' order by pID"));
+            var (order, lines) = MyOrder(b, id);
+            foreach (string text in new[] { num, "货到付款", "广东省 深圳市 南山区 科技园1号", "未支付", "997.00" })
+                Assert.Contains(text, order);
+            Assert.Equal(new[] { "1001x2", "4001x1" }, lines.OrderBy(l => l));
             Assert.Equal("请选择产品！", b.Get("/delivery.aspx").Alert);
         }
 
@@ -140,10 +145,12 @@ namespace Bag.Web.Tests
             b.Click("ImageButton1");
             Assert.Contains("Payhk.aspx?orderID=", b.Url);
             string id = b.Url.Split('=').Last();
-            string[] order = Sql("select orderNum, payment, shipID, sumPrice from [order] where id=" + id).TrimEnd(';').Split('|');
-            Assert.Equal(new[] { "转账支付", "1", "997" }, order.Skip(1));
-            Assert.Contains(order[0], b.Html);
+            string num = b.Doc.QuerySelector("span[id$=Label1]").TextContent;
             Assert.Contains("997.00", b.Html);
+            Assert.Equal("请选择产品！", b.Get("/Payment.aspx").Alert);
+            var (order, _) = MyOrder(b, id);
+            foreach (string text in new[] { num, "城市快递", "转账支付", "997.00" })
+                Assert.Contains(text, order);
             Assert.Equal("请选择产品！", b.Get("/Payment.aspx").Alert);
         }
 
