@@ -26,20 +26,4 @@ namespace Bag.BLL
             return Convert.ToString(SqlHelper.ExecuteScalar("select typeName from BagType where id=@id", new SqlParameter("@id", id)));
         }
     }
-
-    /// <summary>
-    /// 商品颜色
-    /// </summary>
-    public class BagColorManager
-    {
-        public string GetColorName(int id)
-        {
-            return Convert.ToString(SqlHelper.ExecuteScalar("select colorName from BagColor where id=@id", new SqlParameter("@id", id)));
-        }
-
-        public List<BagColor> GetList()
-        {
-            return SqlHelper.GetList<BagColor>("select * from BagColor order by id");
-        }
-    }
 }

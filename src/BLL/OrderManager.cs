@@ -56,29 +56,4 @@ namespace Bag.BLL
             return SqlHelper.ExecuteNonQuery(sql) > 0;
         }
     }
-
-    /// <summary>
-    /// 订单明细
-    /// </summary>
-    public class OrderListManager
-    {
-        /// <summary>
-        /// 含有该商品的订单明细数
-        /// </summary>
-        public int ExitOrderList(int pid)
-        {
-            return Convert.ToInt32(SqlHelper.ExecuteScalar("select count(*) from OrderList where pID=@pID", new SqlParameter("@pID", pid)));
-        }
-    }
-
-    /// <summary>
-    /// 订单状态
-    /// </summary>
-    public class OrderStateManager
-    {
-        public List<OrderState> GetList(string where)
-        {
-            return SqlHelper.GetList<OrderState>("select * from OrderState" + (string.IsNullOrEmpty(where) ? "" : " where " + where) + " order by id");
-        }
-    }
 }

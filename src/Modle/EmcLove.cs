@@ -3,7 +3,7 @@ using System;
 namespace Bag.Modle
 {
     /// <summary>
-    /// EmcLove
+    /// EmcLove 信息（管理后台 EmcLoveMa）
     /// </summary>
     [Serializable]
     public class EmcLove
