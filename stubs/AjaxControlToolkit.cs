@@ -161,47 +161,16 @@ namespace AjaxControlToolkit
         {
             string virtualPath = ResolveUrl(ServicePath);
             string text = File.ReadAllText(HttpContext.Current.Server.MapPath(virtualPath));
-            Match directive = Regex.Match(text, "<%@\\s*WebService\\b[^>]*?\\bClass\\s*=\\s*\"([^\"]+)\"", RegexOptions.IgnoreCase);
-            if (!directive.Success)
-            {
-                throw new InvalidOperationException("No WebService Class in " + virtualPath);
-            }
-            string className = directive.Groups[1].Value.Trim();
-
-            Type type = BuildManager.GetType(className, false);
-            if (type == null)
-            {
-                foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-                {
-                    type = assembly.GetType(className, false);
-                    if (type != null)
-                    {
-                        break;
-                    }
-                }
-            }
-            if (type == null)
-            {
-                throw new InvalidOperationException("Web service type not found: " + className);
-            }
-
+            string className = Regex.Match(text, "<%@\\s*WebService\\b[^>]*?\\bClass\\s*=\\s*\"([^\"]+)\"", RegexOptions.IgnoreCase).Groups[1].Value.Trim();
+            Type type = BuildManager.GetType(className, true);
             MethodInfo method = type.GetMethod(ServiceMethod);
-            if (method == null)
-            {
-                throw new InvalidOperationException("Web service method not found: " + className + "." + ServiceMethod);
-            }
             object service = Activator.CreateInstance(type);
             return (CascadingDropDownNameValue[])method.Invoke(service, new object[] { knownCategoryValues, Category });
         }
 
         private DropDownList FindList(string id)
         {
-            DropDownList list = NamingContainer.FindControl(id) as DropDownList;
-            if (list == null)
-            {
-                throw new InvalidOperationException("DropDownList not found: " + id);
-            }
-            return list;
+            return (DropDownList)NamingContainer.FindControl(id);
         }
 
         private CascadingDropDown FindExtender(Control root, string targetID)
