@@ -26,7 +26,6 @@ namespace Bag.Web.Tests
             b.Get("/User/order.aspx?id=" + id);
             return (b.Doc.Body.TextContent, b.Doc.QuerySelectorAll("table[border] tr").Skip(1).Select(r => r.Children[0].TextContent + "x" + r.Children[3].TextContent).ToArray());
         }
-        private static string Selected(Browser b, string list) => b.Field(list).QuerySelector("option[selected]")?.TextContent;
         private static string[] Options(Browser b, string list) => b.Field(list).QuerySelectorAll("option").Select(o => o.TextContent).ToArray();
         private static Browser Drop(Browser b, string list, string value) => b.PostBack(b.Field(list).GetAttribute("name"), "", (list, value));
 
@@ -74,7 +73,7 @@ namespace Bag.Web.Tests
 
             b.Get("/consignee.aspx").ClickLink("编辑");
             Assert.Equal("张三", b.Field("TextBox1").GetAttribute("value"));
-            Assert.Equal(new[] { "广东省", "深圳市", "南山区" }, new[] { Selected(b, "ddlProvince"), Selected(b, "ddlCity"), Selected(b, "ddlVilliage") });
+            Assert.Equal(new[] { "广东省", "深圳市", "南山区" }, new[] { b.Selected("ddlProvince"), b.Selected("ddlCity"), b.Selected("ddlVilliage") });
             Drop(b, "ddlCity", "1");
             b.Click("ImageButton1", ("ddlVilliage", "2"), ("TextBox2", "新街道8号"));
             Assert.EndsWith("delivery.aspx", b.Url);

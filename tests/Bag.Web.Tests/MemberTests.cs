@@ -15,11 +15,6 @@ namespace Bag.Web.Tests
             this.site = site;
         }
 
-        private static string Selected(Browser b, string list)
-        {
-            return b.Doc.QuerySelector("select[name$='" + list + "'] option[selected]")?.TextContent;
-        }
-
         // 在地址簿中添加 广东省 广州市 天河区 的地址
         private static Browser AddAddress(Browser b, string name)
         {
@@ -66,7 +61,7 @@ namespace Bag.Web.Tests
             Assert.Contains("广东省 广州市 天河区 体育路1号", b.Html);
             b.Get(b.Doc.QuerySelector("a[href^='ConsigneeDetails.aspx?id=']").GetAttribute("href"));
             Assert.Equal(name, b.Field("TextBox1").GetAttribute("value"));
-            Assert.Equal(new[] { "广东省", "广州市", "天河区" }, new[] { Selected(b, "ddlProvince"), Selected(b, "ddlCity"), Selected(b, "ddlVilliage") });
+            Assert.Equal(new[] { "广东省", "广州市", "天河区" }, new[] { b.Selected("ddlProvince"), b.Selected("ddlCity"), b.Selected("ddlVilliage") });
             Assert.Equal("13800000000", b.Field("TextBox4").GetAttribute("value"));
 
             // 两个电话都空时提示，不保存

@@ -200,6 +200,14 @@ namespace Bag.Web.Tests
         }
 
         /// <summary>
+        /// 下拉框选中项的文字
+        /// </summary>
+        public string Selected(string list)
+        {
+            return Field(list).QuerySelector("option[selected]")?.TextContent;
+        }
+
+        /// <summary>
         /// 点击按钮（submit 或 image，名字以 $button 结尾）回发表单，values 按名字结尾填写
         /// </summary>
         public Browser Click(string button, params (string, string)[] values)
