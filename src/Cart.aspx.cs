@@ -40,7 +40,7 @@ namespace Bag.Web
         //产品数量删除
         protected void LinkButton1_Click(object sender, EventArgs e)
         {
-             if(((LinkButton)sender).CommandName=="Del"){
+             if(((LinkButton)sender).CommandName=="Del" && Session["myorder"] != null){
                  Dictionary<int, MyOrder> myorder = (Dictionary<int, MyOrder>)Session["myorder"];
                  myorder.Remove(Convert.ToInt32(((LinkButton)sender).CommandArgument));
                  Session["myorder"] = myorder;
@@ -54,7 +54,10 @@ namespace Bag.Web
             if (Session["myorder"] != null)
             {
                 Dictionary<int, MyOrder> myorder = (Dictionary<int, MyOrder>)Session["myorder"];
-                myorder[Convert.ToInt32(((TextBox)sender).ValidationGroup)].Num=Convert.ToInt32(((TextBox)sender).Text);
+                int num;
+                //数量须为正整数，否则保持原数量
+                if (int.TryParse(((TextBox)sender).Text, out num) && num > 0)
+                    myorder[Convert.ToInt32(((TextBox)sender).ValidationGroup)].Num = num;
                 Session["myorder"] = myorder;
                 RepDataBind();
             }

@@ -41,6 +41,8 @@ namespace Bag.Web
         //提交新地址
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
+            if (Session["user"] == null)
+                Response.Redirect("user/login.aspx");
             if (TextBox4.Text.Trim() != "" || TextBox5.Text.Trim() !="")
             {
                 Bag.Modle.Consignee newcon = new Bag.Modle.Consignee();
@@ -97,7 +99,7 @@ namespace Bag.Web
             {
                 Bag.Modle.Consignee con = new Bag.BLL.ConsigneeManager().GetModle(Convert.ToInt32(((LinkButton)sender).CommandArgument));
                 this.TextBox1.Text = con.ConName;
-                string[] address = con.ConAddress.Split(' ');
+                string[] address = con.ConAddress.Split(new char[] { ' ' }, 4);
                 int? ProID = address[0] == "" ? 0 : ((List<Province>)Application["province"]).Where(p => p.ProName == address[0]).Select(p => p.ID).First();
                 int? CityID = address[1] == "" ? 0 : ((List<City>)Application["city"]).Where(c => c.CityName == address[1]).Select(c => c.ID).First();
                 int? County = address[2] == "" ? 0 : ((List<County>)Application["county"]).Where(v => v.CountyName == address[2]).Select(v => v.ID).First();

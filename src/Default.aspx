@@ -15,7 +15,7 @@
                     <asp:Repeater ID="RptBags" runat="server" DataSource='<%# bm.GetListByTypeID((int)Eval("ID")) %>'>
                         <ItemTemplate>
                             <td align="center">
-                                <a href="ProductFrame.aspx?id=<%# Eval("ID") %>"><img src="<%# bim.GetListBypID((int)Eval("ID"))[0].SImg %>" width="120" height="120" alt="<%# Eval("BagName") %>" /></a><br />
+                                <a href="ProductFrame.aspx?id=<%# Eval("ID") %>"><img src="<%# bim.GetListBypID((int)Eval("ID")).Select(i => i.SImg).FirstOrDefault() %>" width="120" height="120" alt="<%# Eval("BagName") %>" /></a><br />
                                 <a href="ProductFrame.aspx?id=<%# Eval("ID") %>"><%# Eval("BagName") %></a><br />
                                 ￥<%# Eval("Price", "{0:#0.00}") %>
                             </td>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -51,7 +52,7 @@ namespace Bag.Web
             MyOrder myOrderDetail = new MyOrder();
             myOrderDetail.Id = pro.ID.Value;
             myOrderDetail.BagName = pro.BagName;
-            myOrderDetail.SImg = new BagImgManager().GetListBypID(pro.ID.Value)[0].SImg;
+            myOrderDetail.SImg = new BagImgManager().GetListBypID(pro.ID.Value).Select(i => i.SImg).FirstOrDefault();
             myOrderDetail.BagNum = pro.BagNum;
             myOrderDetail.CName = new BagColorManager().GetColorName(pro.CID.Value);
             myOrderDetail.Price = pro.Price.Value;

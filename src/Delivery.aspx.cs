@@ -25,7 +25,7 @@ namespace Bag.Web
                         if (cons != null)//进入确认页面需要收货地址信息
                         {
                             Label1.Text = cons.ConName;
-                            string[] temp = cons.ConAddress.Split(' ');
+                            string[] temp = cons.ConAddress.Split(new char[] { ' ' }, 4);
 
                             Label2.Text = temp[0] + " " + temp[1] + " " + temp[2];
                             Label3.Text = temp[3];
@@ -88,7 +88,7 @@ namespace Bag.Web
                         List<Order> list = om.GetList("select top 1 * from [order] order by id desc");
 
                         Random r = new Random(list.Count == 0 ? 0 : list[0].ID.Value);
-                        o.OrderNum = r.Next(100000, 999999).ToString();//生成的订单号大概率会有重复记录，需加锁
+                        o.OrderNum = DateTime.Now.ToString("yyMMddHHmmssffff") + r.Next(100000, 999999).ToString();//时间加随机数，不与以前的订单号重复
                         o.OrderTime = DateTime.Now;
                         o.UID = u.ID;
                         o.ShipID = ship.ID;

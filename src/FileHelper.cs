@@ -103,7 +103,7 @@ namespace Bag.Web
             }
             //上传文件的后缀名
             int indexof = fileUpload.FileName.LastIndexOf(".");
-            string ext = fileUpload.FileName.Substring(indexof).ToLower();
+            string ext = Path.GetExtension(fileUpload.FileName).ToLower();
 
             if (ext == ".doc" || ext == ".docx" || ext == ".pdf" || ext == ".ppt" || ext == ".pps")
             {
@@ -177,7 +177,7 @@ namespace Bag.Web
             }
             //上传文件的后缀名
             int indexof = fileUpload.FileName.LastIndexOf(".");
-            string ext = fileUpload.FileName.Substring(indexof).ToLower();
+            string ext = Path.GetExtension(fileUpload.FileName).ToLower();
             if (ext == ".avi" || ext == ".flv" || ext == ".wmv" || ext == ".rmvb" || ext == ".mpg")
             {
                 //上传文件大小
@@ -394,7 +394,7 @@ namespace Bag.Web
         {
             string msg = "";
             string imgPath = FileHelper.UpLoadImg(fileUpload, dirFileName, MaxSize, fileSizeType, out msg);
-            return FileHelper.MakeThumb(imgPath, dirThubName, width, height, thubMode);
+            return imgPath == null ? null : FileHelper.MakeThumb(imgPath, dirThubName, width, height, thubMode);
         }
         #region 私有函数
 

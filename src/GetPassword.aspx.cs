@@ -15,7 +15,7 @@ namespace Bag.Web
         }
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            if (this.Session["ValidateCodeWeb"].ToString().ToLower() == this.txtValdate.Text.Trim().ToLower())
+            if (this.Session["ValidateCodeWeb"] != null && this.Session["ValidateCodeWeb"].ToString().ToLower() == this.txtValdate.Text.Trim().ToLower())
             {
                 Bag.Modle.User u = um.GetModleByEmail(this.txtEmail.Text);
                 if (u == null)

@@ -24,7 +24,7 @@ namespace Bag.Web
             UserManager um = new UserManager();
             string validate = Guid.NewGuid().ToString("N");
 
-            if (Session["regvc"].ToString().ToLower() != txtVal.Text.Trim().ToLower())
+            if (Session["regvc"] == null || Session["regvc"].ToString().ToLower() != txtVal.Text.Trim().ToLower())
             {
                 JSHelper.Alert("错误信息：验证码输入有误");
             }
@@ -45,10 +45,10 @@ namespace Bag.Web
                 user.Address = "";
                 user.Zip = "";
 
-                if (um.AddUser(user) > 0)
+                //验证邮件发出后才保存账号，验证码只在邮件中
+                if (SendValidateEmail(TxtUserId.Text.Trim(), validate) && um.AddUser(user) > 0)
                 {
-                    SendValidateEmail(TxtUserId.Text.Trim(), validate);
-                    Response.Redirect("RegisterValidate.aspx?email=" + TxtUserId.Text.Trim() + "&validate=" + validate);
+                    Response.Redirect("RegisterEmail.aspx?email=" + TxtUserId.Text.Trim());
                 }
                 else
                     JSHelper.Alert("注册失败。");
@@ -64,7 +64,8 @@ namespace Bag.Web
         /// </summary>
         /// <param name="userEmail">收件人地址</param>
         /// <param name="validateGuid">验证码GUID</param>
-        public void SendValidateEmail(string userEmail,string validateGuid)
+        /// <returns>发送成功返回 true</returns>
+        public bool SendValidateEmail(string userEmail,string validateGuid)
         {
             string sendEmail = "noreply@shop.example";
             string sendEmailPwd = "<SMTP_PASSWORD>";
@@ -99,20 +100,24 @@ namespace Bag.Web
             try
             {
                 smtp.Send(message);
+                return true;
             }
             catch (Exception)
             {
+                return false;
             }
         }
 
         protected void Unnamed1_Click(object sender, ImageClickEventArgs e)
         {
-            if (Session["loginvc"].ToString().ToLower() == TxtValCode.Text.Trim().ToLower())
+            if (Session["loginvc"] != null && Session["loginvc"].ToString().ToLower() == TxtValCode.Text.Trim().ToLower())
             {
+                //验证码只用一次
+                Session.Remove("loginvc");
                 UserManager um = new UserManager();
                 Modle.User loginUser = new Modle.User();
                 loginUser.Email = TxtLoginUserId.Text;
-                loginUser.UserPwd = TxtLoginPassword.Text;
+                loginUser.UserPwd = TxtLoginPassword.Text.Trim();
                 Session["user"] = um.LoginUser(loginUser);
                 if (Session["user"] != null)
                 {

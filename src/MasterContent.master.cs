@@ -27,7 +27,7 @@ namespace Bag.Web
             }
             else
             {
-                this.Response.Redirect("~/pro_list.aspx?Searcher=" + TxtSeacher.Text);
+                this.Response.Redirect("~/pro_list.aspx?Searcher=" + Server.UrlEncode(TxtSeacher.Text));
             }
         }
     }

@@ -20,6 +20,8 @@ namespace Bag.Web
                 {
                     int id = Convert.ToInt32(Request["orderID"]);
                     Bag.Modle.Order order = orderManager.GetModle(id);
+                    if (order == null || Session["user"] == null || order.UID != ((Bag.Modle.User)Session["user"]).ID)
+                        Response.Redirect("default.aspx");
                     Label1.Text = order.OrderNum;
                     Label2.Text = order.SumPrice.Value.ToString("#0.00");
                     Label3.Text = "货到付款";

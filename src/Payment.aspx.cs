@@ -22,7 +22,7 @@ namespace Bag.Web
                         if (cons != null)
                         {
                             this.Label1.Text = cons.ConName;
-                            string[] strs = cons.ConAddress.Split(' ');
+                            string[] strs = cons.ConAddress.Split(new char[] { ' ' }, 4);
                             this.Label2.Text = strs[0] + " " + strs[1] + " " + strs[2];
                             this.Label3.Text = strs[3];
                             this.Label4.Text = cons.Zip;
@@ -78,7 +78,7 @@ namespace Bag.Web
                 {
                     List<Bag.Modle.Order> list = om.GetList("select top 1 * from [order] order by id desc");
                     Random ran = new Random(list.Count == 0 ? 0 : list[0].ID.Value);
-                    order.OrderNum = ran.Next(1000000, 9999999).ToString();
+                    order.OrderNum = DateTime.Now.ToString("yyMMddHHmmssffff") + ran.Next(1000000, 9999999).ToString();
                     order.OrderTime = DateTime.Now;
                     order.UID = user.ID;
                     order.ShipID = ship.ID;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
@@ -29,7 +30,7 @@ namespace Bag.Web
             MyOrder mo = new MyOrder();
             mo.Id = bpmodle.ID.Value;
             mo.BagName = bpmodle.BagName;
-            mo.SImg = new BagImgManager().GetListBypID(bpmodle.ID.Value)[0].SImg;
+            mo.SImg = new BagImgManager().GetListBypID(bpmodle.ID.Value).Select(i => i.SImg).FirstOrDefault();
             mo.BagNum = bpmodle.BagNum;
             mo.CName = new BagColorManager().GetColorName(bpmodle.CID.Value);
             mo.Price = bpmodle.Price.Value;

@@ -20,7 +20,7 @@ namespace Bag.Web
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
             //验证码不相同
-            if (Session["RegVc"].ToString().ToLower() != this.txtCode.Text.Trim().ToLower())
+            if (Session["RegVc"] == null || Session["RegVc"].ToString().ToLower() != this.txtCode.Text.Trim().ToLower())
             {
                 JSHelper.Alert("错误信息：验证码输入有误");
                 return;
@@ -47,17 +47,17 @@ namespace Bag.Web
             user.Sex = "";
             user.Address = "";
             user.Zip = "";
-            if (um.AddUser(user) > 0)
+            //验证邮件发出后才保存账号，验证码只在邮件中
+            if (SendValidateEmail(this.txtEmail.Text.Trim(),guid) && um.AddUser(user) > 0)
             {
-                SendValidateEmail(this.txtEmail.Text.Trim(),guid);
-                Response.Redirect("RegisterEmail.aspx?email="+this.txtEmail.Text.Trim() + "&validate=" + guid);
+                Response.Redirect("RegisterEmail.aspx?email="+this.txtEmail.Text.Trim());
             }
             else
                 JSHelper.Alert("注册失败。");
         }
 
-        //发送验证邮件
-        public void SendValidateEmail(string userEmail,string validateGuid)
+        //发送验证邮件，成功返回 true
+        public bool SendValidateEmail(string userEmail,string validateGuid)
         {
             string gameEmail = "noreply@shop.example";
             string emailPwd = "YOUR_SMTP_PASSWORD";
@@ -85,9 +85,11 @@ namespace Bag.Web
             try
             {
                 smtpMail.Send(message);
+                return true;
             }
             catch(Exception)
             {
+                return false;
             }
         }
     }

@@ -6,7 +6,7 @@
             <asp:Repeater ID="rp1" runat="server">
                 <ItemTemplate>
                     <td align="center">
-                        <a href="ProductFrame.aspx?id=<%# Eval("ID") %>"><img src="<%# bim.GetListBypID((int)Eval("ID"))[0].SImg %>" width="120" height="120" alt="<%# Eval("BagName") %>" /></a><br />
+                        <a href="ProductFrame.aspx?id=<%# Eval("ID") %>"><img src="<%# bim.GetListBypID((int)Eval("ID")).Select(i => i.SImg).FirstOrDefault() %>" width="120" height="120" alt="<%# Eval("BagName") %>" /></a><br />
                         <a href="ProductFrame.aspx?id=<%# Eval("ID") %>"><%# Eval("BagName") %></a><br />
                         市场价：<s>￥<%# Eval("MPrice", "{0:#0.00}") %></s> 商城价：￥<%# Eval("Price", "{0:#0.00}") %><br />
                         <asp:ImageButton ID="ImageButton1" runat="server" ImageUrl="~/Images/btn.png" AlternateText="购买" CommandArgument='<%# Eval("ID") %>' OnClick="ImageButton1_Click" />

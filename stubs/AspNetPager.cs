@@ -31,7 +31,7 @@ namespace Wuqi.Webdiyer
             set { ViewState["PageSize"] = value; }
         }
 
-        // 从 1 开始；在代码里赋值也会引发 PageChanged（恢复 ViewState 不经过这里，不会引发）。
+        // 从 1 开始；在代码里赋值不引发 PageChanged，点击页码时才引发。
         public int CurrentPageIndex
         {
             get
@@ -42,7 +42,6 @@ namespace Wuqi.Webdiyer
             set
             {
                 ViewState["CurrentPageIndex"] = value < 1 ? 1 : value;
-                OnPageChanged(EventArgs.Empty);
             }
         }
 
@@ -66,6 +65,7 @@ namespace Wuqi.Webdiyer
         public void RaisePostBackEvent(string eventArgument)
         {
             CurrentPageIndex = int.Parse(eventArgument);
+            OnPageChanged(EventArgs.Empty);
         }
 
         protected override HtmlTextWriterTag TagKey

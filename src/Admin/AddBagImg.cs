@@ -27,6 +27,8 @@ namespace Bag.Web.Admin
                 string newfileName="";
                 string Mylink=FileHelper.UpLoadImg(FileUpload1, "pImg", 1, FileSizeType.MB, out newfileName);
                 Label1.Text=newfileName;
+                if (Mylink == null)
+                    return;
 
                 bgImg.SImg = FileHelper.MakeThumb("/" + Mylink, "sImg", 185, 185, ThubMode.WH);//缩略图
                 bgImg.PID = ExHelper.ToInt32(Request["pID"]);

@@ -59,7 +59,7 @@ namespace Bag.Web.Admin
                 int orderCount = orderlistManager.ExitOrderList(pId);
                 if (orderCount > 0)
                 {
-                    JSHelper.Alert("提示:/t/t/n不能删除此产品，删除会删除产品对应的订单！");
+                    JSHelper.Alert("提示:\t\t\n不能删除此产品，删除会删除产品对应的订单！");
                 }
                 else
                 {
@@ -101,7 +101,7 @@ namespace Bag.Web.Admin
         {
             if (e.Row.RowIndex != -1)
             {
-                int s = e.Row.RowIndex + 1;
+                int s = (AspNetPager1.CurrentPageIndex - 1) * AspNetPager1.PageSize + e.Row.RowIndex + 1;
                 e.Row.Cells[0].Text = s.ToString();
             }
         }
@@ -123,6 +123,7 @@ namespace Bag.Web.Admin
             this.ViewState["sql"] = sql;
             AspNetPager1.RecordCount = bagManager.GetCount(sql);
             AspNetPager1.CurrentPageIndex = 1;
+            BindMethod();
         }
 
         protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)

@@ -29,7 +29,8 @@ namespace Bag.Web.Admin
                     if (urlFile == "login.aspx")
                     {
                         NameValueCollection urlArgs = HttpUtility.ParseQueryString(Request.UrlReferrer.Query);
-                        if (urlArgs["url"] != null)
+                        //只打开后台目录中的页面
+                        if (urlArgs["url"] != null && Server.UrlDecode(urlArgs["url"]).ToLower().StartsWith(appUrl))
                         {
                             path = Server.UrlDecode(urlArgs["url"]);
                         }

@@ -21,11 +21,13 @@ namespace Bag.Web.Admin
 
         protected void ClickOnceButton1_Click(object sender, EventArgs e)
         {
-            if (this.txtValidateCode.Text.ToLower() != Convert.ToString(Session["ValidateCode"]).ToLower())
+            if (Session["ValidateCode"] == null || this.txtValidateCode.Text.ToLower() != Convert.ToString(Session["ValidateCode"]).ToLower())
             {
                 JSHelper.Alert("对不起，登录失败。\\n\\n错误信息：验证码错误。");
                 return;
             }
+            //验证码只用一次
+            Session.Remove("ValidateCode");
             AdminManager am = new AdminManager();
             //登录功能
             am.LoginAdmin(new Bag.Modle.Admin() { AdminName = txtUserId.Text, AdminPwd = txtPassword.Text }, 

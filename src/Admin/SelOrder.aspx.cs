@@ -138,6 +138,7 @@ namespace Bag.Web.Admin
                 {
                     JSHelper.Alert("删除成功！");
                     GVBind();
+                    ltBind();
                 }
                 else
                 {

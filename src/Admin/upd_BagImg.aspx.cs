@@ -64,22 +64,23 @@ namespace Bag.Web.Admin
                 // 修改前原图片路径
                 string imgSimg = bag.SImg;
                 string imgBimg = bag.BImg;
-                // 删除图片
+                
+                bag.ID = id;
+                bag.OID = ExHelper.ToInt32(DropDownList1.SelectedValue);
+
+                string msg = "";
+                string newBimg = FileHelper.UpLoadImg(FileUpload1, "pImg", 1, FileSizeType.MB, out msg);
+                Label1.Text = msg;
+                if (newBimg == null)
+                    return;
+                // 新图片上传成功后再删除原图片
                 if ((imgBimg != "") && (imgSimg != ""))
                 {
                     FileHelper.DeleteFile("../" + imgBimg);
                     FileHelper.DeleteFile("../" + imgSimg);
 
                 }
-                
-                bag.ID = id;
-                bag.OID = ExHelper.ToInt32(DropDownList1.SelectedValue);
-
-                string msg = "";
-                imgBimg = FileHelper.UpLoadImg(FileUpload1, "pImg", 1, FileSizeType.MB, out msg);
-                Label1.Text = msg;
-                if (imgBimg == null)
-                    return;
+                imgBimg = newBimg;
                 bag.SImg = FileHelper.MakeThumb("/" + imgBimg, "sImg", 185, 185, ThubMode.WH);
                 bag.BImg = imgBimg;
                 bagImgManager.UpdBagImg(bag);

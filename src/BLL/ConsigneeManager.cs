@@ -32,9 +32,13 @@ namespace Bag.BLL
             return SqlHelper.Insert("Consignee", c);
         }
 
+        /// <summary>
+        /// 更新地址，只更新属于 c.UserID 的地址
+        /// </summary>
         public int UpdConsignee(Consignee c)
         {
-            return SqlHelper.Update("Consignee", c);
+            Consignee old = GetModle(c.ID.Value);
+            return old == null || old.UserID != c.UserID ? 0 : SqlHelper.Update("Consignee", c);
         }
 
         public int DelConsignee(int id)

@@ -23,7 +23,7 @@ namespace Bag.Web.User
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            string key = "YOUR_MD5_KEY";
+            string key = System.Configuration.ConfigurationManager.AppSettings["AutoReceiveKey"];
 
             //获取后台通知的数据，其他字段也可用类似方法获取
             v_oid = Request["v_oid"];

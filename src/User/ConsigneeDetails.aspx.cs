@@ -24,8 +24,11 @@ namespace Bag.Web.User
                 {
                     ConsigneeManager cm = new ConsigneeManager();
                     Bag.Modle.Consignee cons = cm.GetModle(Convert.ToInt32(Request["ID"]));
+                    //只能查看自己的地址
+                    if (cons == null || Session["user"] == null || cons.UserID != ((Bag.Modle.User)Session["user"]).ID)
+                        Response.Redirect("Consignee.aspx");
                     this.TextBox1.Text = cons.ConName;
-                    string[] address = cons.ConAddress.Split(' ');
+                    string[] address = cons.ConAddress.Split(new char[] { ' ' }, 4);
                     int? pid = address[0] != "" ? ((List<Province>)Application["province"]).Where(p => p.ProName == address[0]).Select(p => p.ID).First() : 0;
                     int? cid = address[1] != "" ? ((List<City>)Application["city"]).Where(c => c.CityName == address[1]).Select(c => c.ID).First() : 0;
                     int? vid = address[2] != "" ? ((List<County>)Application["county"]).Where(v => v.CountyName == address[2]).Select(v => v.ID).First() : 0;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
@@ -57,7 +58,7 @@ namespace Bag.Web.User
                 Bag.Modle.MyOrder myorder = new Bag.Modle.MyOrder();
                 myorder.Id = modle.ID.Value;
                 myorder.BagName = modle.BagName;
-                myorder.SImg = new BagImgManager().GetListBypID(modle.ID.Value)[0].SImg;
+                myorder.SImg = new BagImgManager().GetListBypID(modle.ID.Value).Select(i => i.SImg).FirstOrDefault();
                 myorder.BagNum = modle.BagNum;
                 myorder.CName = new BagColorManager().GetColorName(modle.CID.Value);
                 myorder.Price = modle.Price.Value;
@@ -98,8 +99,8 @@ namespace Bag.Web.User
         public string GetImg(int pId)
         {
             
-            Bag.Modle.BagImg bimg = bagImgManager.GetModleOne(pId, null)[0];
-            return bimg.SImg;
+            Bag.Modle.BagImg bimg = bagImgManager.GetModleOne(pId, null).FirstOrDefault();
+            return bimg == null ? "" : bimg.SImg;
         }
 
         public Bag.Modle.BagPro GetModle(int pId)

@@ -16,7 +16,7 @@ namespace Bag.Web.User
         //提交留言
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
-            if (Session["validate"].ToString().ToLower() != this.txtValidate.Text.Trim().ToLower())
+            if (Session["validate"] == null || Session["validate"].ToString().ToLower() != this.txtValidate.Text.Trim().ToLower())
             {
                 JSHelper.Alert("错误信息：验证码输入有误");
             }

@@ -23,7 +23,7 @@ namespace Bag.Web.User
         protected HtmlForm form1;
         protected void Page_Load(object sender, EventArgs e)
         {
-            String key = "YOUR_GATEWAY_MD5_KEY";
+            String key = System.Configuration.ConfigurationManager.AppSettings["ReceiveKey"];
         
             v_oid = Request["v_oid"];
             v_pstatus = Request["v_pstatus"];

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -18,13 +17,6 @@ namespace Bag.Web.Tests
         }
 
         private static string NewEmail() => "a" + Guid.NewGuid().ToString("N").Substring(0, 10) + "@test.example";
-
-        // 发往 email 的邮件正文（base64 的解码）
-        private List<string> MailsTo(string email) => site.Mails().Where(m => m.Contains("X-RcptTo: " + email)).Select(m =>
-        {
-            string body = Regex.Split(m, @"\r?\n\r?\n")[1];
-            return m.Contains("Transfer-Encoding: base64") ? Encoding.UTF8.GetString(Convert.FromBase64String(body)) : body;
-        }).ToList();
 
         private static string SessionUser(Browser b) => b.Get("/SessionValue.aspx?key=user").Html.Trim();
 
@@ -43,9 +35,9 @@ namespace Bag.Web.Tests
         {
             string email = NewEmail();
             Browser b = Register(site.NewBrowser(), email);
-            Assert.Contains("RegisterEmail.aspx", b.Url);
+            Assert.EndsWith("/User/RegisterEmail.aspx?email=" + email, b.Url);
             Assert.Contains(email, b.Doc.QuerySelector("[id$=LblEmail]").TextContent);
-            string link = Regex.Match(MailsTo(email).Single(), @"RegisterValidate\.aspx\?email=[^'<]+&validate=\w+").Value;
+            string link = Regex.Match(site.Mails(email).Single(), @"RegisterValidate\.aspx\?email=[^'<]+&validate=\w+").Value;
             Assert.NotEmpty(link);
             // 未验证的账号不能登录，错误的链接不验证它
             Assert.Equal("验证失败。", site.NewBrowser().Get("/User/RegisterValidate.aspx?email=" + email + "&validate=x").Alert);
@@ -54,6 +46,8 @@ namespace Bag.Web.Tests
             Assert.Contains("RegisterSucceed.aspx", v.Url);
             Assert.NotEmpty(SessionUser(v));
             Assert.Contains("default.aspx", Login(site.NewBrowser(), email, "abc123").Url, StringComparison.OrdinalIgnoreCase);
+            // 已验证的账号：不带验证码的链接不登录
+            Assert.Equal("验证失败。", site.NewBrowser().Get("/User/RegisterValidate.aspx?email=" + email).Alert);
         }
 
         [Fact]
@@ -62,20 +56,25 @@ namespace Bag.Web.Tests
             string email = NewEmail();
             Browser b = Register(site.NewBrowser(), email, true);
             Assert.Contains("验证码输入有误", b.Alert);
-            Assert.Empty(MailsTo(email));
+            Assert.Empty(site.Mails(email));
             // 验证码错时没有存下账号：同一邮箱仍可注册，再注册一次则被拒
             Assert.Contains("RegisterEmail.aspx", Register(b, email).Url);
             b = Register(site.NewBrowser(), email);
             Assert.Contains("该邮箱已经注册", b.Alert);
-            Assert.Single(MailsTo(email));
+            Assert.Single(site.Mails(email));
+            // 验证邮件发不出（这里的邮件客户端不收非 ASCII 的用户名）时不说已发出
+            Assert.Equal("注册失败。", Register(site.NewBrowser(), "测" + email).Alert);
         }
 
         [Fact]
         public void LoginNeedsRightPasswordAndCaptcha()
         {
             string email = site.NewBrowser().RegisterMember("pw7788");
-            Browser b = Login(site.NewBrowser(), email, "pw7789");
-            Assert.Contains("用户名或密码错误", b.Alert);
+            Browser b = site.NewBrowser().Get("/User/Login.aspx");
+            string code = b.Captcha("loginvc");
+            Assert.Contains("用户名或密码错误", b.Click("btnLogin", ("TxtLoginUserId", email), ("TxtLoginPassword", "pw7789"), ("TxtValCode", code)).Alert);
+            // 验证码只能用一次
+            Assert.Contains("验证码输入有误", b.Click("btnLogin", ("TxtLoginUserId", email), ("TxtLoginPassword", "pw7788"), ("TxtValCode", code)).Alert);
             Assert.Empty(SessionUser(b));
             b = Login(b, email, "pw7788", true);
             Assert.Contains("验证码输入有误", b.Alert);
@@ -91,14 +90,29 @@ namespace Bag.Web.Tests
             Browser b = site.NewBrowser();
             string email = b.RegisterMember();
             Assert.NotEmpty(SessionUser(b));
-            Assert.Matches(@"RegisterValidate\.aspx\?email=" + Regex.Escape(email) + @"&validate=\w{32}", MailsTo(email).Single());
+            Assert.Matches(@"RegisterValidate\.aspx\?email=" + Regex.Escape(email) + @"&validate=\w{32}", site.Mails(email).Single());
             // 已经验证：另一个浏览器可登录
             Assert.NotEmpty(SessionUser(Login(site.NewBrowser(), email, "123456")));
             b = site.NewBrowser().Get("/User/Login.aspx");
             var reg = new[] { ("TxtUserId", email), ("TxtUserName", "又一个"), ("TxtPassword", "654321"), ("TxtPassword2", "654321") };
             Assert.Contains("验证码输入有误", b.Click("btnReg", reg.Append(("txtVal", Code(b, "regvc", true))).ToArray()).Alert);
             Assert.Contains("该邮箱已经注册", b.Click("btnReg", reg.Append(("txtVal", Code(b, "regvc", false))).ToArray()).Alert);
-            Assert.Single(MailsTo(email));
+            Assert.Single(site.Mails(email));
+        }
+
+        [Fact]
+        public void FormsWithNoCaptchaInTheSessionSayTheCodeIsWrong()
+        {
+            // 没有打开验证码图片，或会话已过期
+            string Post(Browser b, string page, string button, params (string, string)[] values) => b.Get(page).Click(button, values).Alert;
+            Assert.Contains("验证码输入有误", Post(site.NewBrowser(), "/User/Login.aspx", "btnLogin", ("TxtLoginUserId", NewEmail()), ("TxtValCode", "")));
+            Assert.Contains("验证码输入有误", Post(site.NewBrowser(), "/User/Login.aspx", "btnReg", ("TxtUserId", NewEmail()), ("txtVal", "")));
+            Assert.Contains("验证码输入有误", Post(site.NewBrowser(), "/User/Register.aspx", "ImageButton1", ("txtEmail", NewEmail()), ("txtCode", "")));
+            Assert.Contains("验证码错误", Post(site.NewBrowser(), "/User/GetPassword.aspx", "ImageButton1", ("txtEmail", NewEmail()), ("txtValdate", "")));
+            Assert.Contains("验证码错误", Post(site.NewBrowser(), "/Admin/Login.aspx", "btnLogin", ("txtUserId", "admin"), ("txtPassword", "admin"), ("txtValidateCode", "")));
+            Browser m = site.NewBrowser();
+            m.RegisterMember();
+            Assert.Contains("验证码输入有误", Post(m, "/User/FeedBack.aspx", "ImageButton1", ("txtTitle", "问"), ("txtValidate", "")));
         }
 
         [Fact]
@@ -111,7 +125,7 @@ namespace Bag.Web.Tests
             Assert.Contains("您注册时没有使用此邮箱地址", b.Click("ImageButton1", ("txtEmail", NewEmail()), ("txtValdate", b.Captcha("ValidateCodeWeb"))).Alert);
             Assert.Equal("邮件已经发送，请查收！", b.Click("ImageButton1", ("txtEmail", email), ("txtValdate", b.Captcha("ValidateCodeWeb"))).Alert);
             // 只有验证邮件和这封密码邮件
-            List<string> mails = MailsTo(email);
+            List<string> mails = site.Mails(email);
             Assert.Equal(2, mails.Count);
             Assert.Contains(mails, m => m.Contains(pwd));
         }

@@ -78,8 +78,14 @@ namespace Bag.Web.Tests
             Assert.Equal(new[] { 0, -1, 1, 1, 1, 1, 0, 0 }, counts().Zip(before, (x, y) => x - y));
             Assert.Equal(new[] { ids[1] }, Ids(a.Click("btOrderState4")));
             a.Click("btOrderState0");
+            string fifth = Row(a, ids[4]).Children[1].TextContent;
             Assert.Equal("删除成功！", a.ClickLink("删除所选", 0, (Btn(a, ids[4], "CheckBox1"), "on"), (Btn(a, ids[5], "CheckBox1"), "on")).Alert);
             Assert.Equal(ids.Take(4).Reverse(), Ids(a));
+            // 删掉最新的两张订单后，新订单不得用第五张的号码（否则会带上它的明细）
+            Browser m = site.NewBrowser();
+            m.RegisterMember();
+            m.PlaceOrder(1);
+            Assert.NotEqual(fifth, m.Doc.QuerySelector("span[id$=Label1]").TextContent);
         }
 
         [Fact]

@@ -44,9 +44,12 @@ namespace Bag.Web.Tests
             return id;
         }
 
-        private static int AddBag(Browser b, string name) => Save(b.Get("/Admin/AddBag.aspx"), ("txtNum", ""), ("txtName", name),
+        // AddBag.aspx 上一个新商品的各项
+        internal static (string, string)[] Fields(string name) => new[] { ("txtNum", ""), ("txtName", name),
             ("txtmPrice", "300"), ("txtPrice", "200"), ("txtBrand", "测牌"), ("txtSpecs", "30cm"), ("txtFabrics", "帆布"),
-            ("txtLiner", "棉"), ("txtBagWeight", "1.5"), ("DropDownList3", "4"), ("DropDownList1", "2"), ("DropDownList2", "女"));
+            ("txtLiner", "棉"), ("txtBagWeight", "1.5"), ("DropDownList3", "4"), ("DropDownList1", "2"), ("DropDownList2", "女") };
+
+        private static int AddBag(Browser b, string name) => Save(b.Get("/Admin/AddBag.aspx"), Fields(name));
 
         private int Files(string file) => new[] { "pImg", "sImg" }.Count(d => File.Exists(Path.Combine(site.Root, d, file)));
 
@@ -81,8 +84,15 @@ namespace Bag.Web.Tests
             Assert.Contains("验证码错误", b.Alert);
             b.Click("btnLogin", ("txtUserId", "admin"), ("txtPassword", "nimda"), ("txtValidateCode", code));
             Assert.Contains("用户名或密码错误", b.Alert);
+            // 验证码只能用一次
             b.Click("btnLogin", ("txtUserId", "admin"), ("txtPassword", "admin"), ("txtValidateCode", code));
+            Assert.Contains("验证码错误", b.Alert);
+            b.Click("btnLogin", ("txtUserId", "admin"), ("txtPassword", "admin"), ("txtValidateCode", b.Captcha("ValidateCode")));
             Assert.Contains("src=\"/Admin/EmcLoveMa.aspx\"", b.Html);
+            // 后台以外的地址不放进框架
+            b = site.NewBrowser().Get("/Admin/Login.aspx?url=http%3a%2f%2fexample.com%2f");
+            b.Click("btnLogin", ("txtUserId", "admin"), ("txtPassword", "admin"), ("txtValidateCode", b.Captcha("ValidateCode")));
+            Assert.Contains("src=\"welcome.aspx\"", b.Html);
         }
 
         [Fact]
@@ -171,6 +181,7 @@ namespace Bag.Web.Tests
             b.Get("UpdBagImg.aspx?pID=" + id);
             Act(b, first, "LinkButton2").Upload("Button1", ("FileUpload1", "a.txt", "text/plain", Encoding.UTF8.GetBytes("text")));
             Assert.Contains("提示：文件类型不符", b.Html);
+            Assert.Equal(2, Files(first));
             string second = Upload(b);
             Assert.Contains("sImg/" + second, b.Html);
             Assert.DoesNotContain("sImg/" + first, b.Html);
@@ -178,6 +189,7 @@ namespace Bag.Web.Tests
             Assert.Equal(0, Files(first));
 
             b.Get("AddBagImg.aspx?pID=" + id);
+            Assert.Contains("提示：文件类型不符", b.Upload("Button1", ("FileUpload1", "a.txt", "text/plain", Encoding.UTF8.GetBytes("text"))).Html);
             string third = Upload(b);
             Assert.Equal(2, Files(third));
             Act(b, third, "LinkButton1");

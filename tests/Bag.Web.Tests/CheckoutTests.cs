@@ -122,6 +122,10 @@ namespace Bag.Web.Tests
                 Assert.Contains(text, order);
             Assert.Equal(new[] { "1001x2", "4001x1" }, lines.OrderBy(l => l));
             Assert.Equal("请选择产品！", b.Get("/delivery.aspx").Alert);
+            // 别的会员打不开这张订单
+            Browser other = site.NewBrowser();
+            other.RegisterMember();
+            Assert.DoesNotContain(num, other.Get("/PayGet.aspx?orderID=" + id).Html);
         }
 
         [Fact]
@@ -151,6 +155,7 @@ namespace Bag.Web.Tests
             foreach (string text in new[] { num, "城市快递", "转账支付", "997.00" })
                 Assert.Contains(text, order);
             Assert.Equal("请选择产品！", b.Get("/Payment.aspx").Alert);
+            Assert.DoesNotContain(num, site.NewBrowser().Get("/Payhk.aspx?orderID=" + id).Html);
         }
 
         [Fact]
@@ -169,9 +174,9 @@ namespace Bag.Web.Tests
             string Md5(string s) => string.Concat(MD5.HashData(Encoding.UTF8.GetBytes(s)).Select(x => x.ToString("X2")));
             string Notice(string page, string key, string md5) => site.NewBrowser().Get($"/User/{page}.aspx?v_oid=123&v_pstatus=20&v_amount=99.00&v_moneytype=CNY&v_md5str={md5 ?? Md5("12320" + "99.00CNY" + key)}").Html;
             Assert.Contains("校验失败，数据可疑", Notice("Receive", "", "ABC"));
-            Assert.Contains("<h2>支付成功</h2>", Notice("Receive", "YOUR_GATEWAY_MD5_KEY", null));
+            Assert.Contains("<h2>支付成功</h2>", Notice("Receive", "return-key", null));
             Assert.Contains("error", Notice("AutoReceive", "", "ABC"));
-            Assert.Matches(@"\bok\b", Notice("AutoReceive", "YOUR_MD5_KEY", null));
+            Assert.Matches(@"\bok\b", Notice("AutoReceive", "notice-key", null));
         }
 
         [Fact]

@@ -74,10 +74,13 @@ namespace Bag.Web.Tests
             Assert.Contains("020-1234567", b.Html);
             Assert.DoesNotContain("体育路1号", b.Html);
 
-            // 别的会员看不到这个地址
+            // 别的会员看不到这个地址，打开它的修改页时转回自己的地址簿
+            string details = b.Doc.QuerySelector("a[href^='ConsigneeDetails.aspx?id=']").GetAttribute("href");
             Browser other = site.NewBrowser();
             other.RegisterMember();
             Assert.DoesNotContain(name, other.Get("/User/Consignee.aspx").Html);
+            Assert.EndsWith("/User/Consignee.aspx", other.Get("/User/" + details).Url);
+            Assert.DoesNotContain(name, other.Html);
 
             b.ClickLink("删除");
             Assert.DoesNotContain(name, b.Html);

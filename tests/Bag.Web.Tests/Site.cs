@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Text;
 using System.Text.RegularExpressions;
 using AngleSharp.Dom;
 using AngleSharp.Html.Parser;
@@ -32,6 +33,9 @@ namespace Bag.Web.Tests
             Copy(Path.Combine(repo, "src"), Root);
             // 仅供测试：读出验证码在 Session 中的值
             File.WriteAllText(Path.Combine(Root, "SessionValue.aspx"), "<%@ Page Language=\"C#\" EnableSessionState=\"True\" %><%= Session[Request[\"key\"]] %>");
+            // 网银通知的密钥取自 web.config：换成测试的值
+            string config = Path.Combine(Root, "web.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("YOUR_GATEWAY_MD5_KEY", "return-key").Replace("YOUR_MD5_KEY", "notice-key"));
             MailDir = Path.Combine(Root, "mail");
             int port = FreePort(), fcgiPort = FreePort();
             BaseUrl = "http://127.0.0.1:" + port + "/";
@@ -75,17 +79,21 @@ namespace Bag.Web.Tests
         }
 
         /// <summary>
-        /// 邮件替身收到的邮件全文
+        /// 邮件替身收到的、发往 email 的邮件正文（base64 已解码）
         /// </summary>
-        public List<string> Mails()
+        public List<string> Mails(string email)
         {
             string dir = Path.Combine(MailDir, "new");
-            return Directory.Exists(dir) ? Directory.GetFiles(dir).Select(File.ReadAllText).ToList() : new List<string>();
+            return (Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0]).Select(File.ReadAllText).Where(m => m.Contains("X-RcptTo: " + email)).Select(m =>
+            {
+                string body = Regex.Split(m, @"\r?\n\r?\n")[1];
+                return m.Contains("Transfer-Encoding: base64") ? Encoding.UTF8.GetString(Convert.FromBase64String(body)) : body;
+            }).ToList();
         }
 
         public Browser NewBrowser()
         {
-            return new Browser(BaseUrl);
+            return new Browser(BaseUrl, this);
         }
 
         public void Dispose()
@@ -105,15 +113,18 @@ namespace Bag.Web.Tests
     public class Browser
     {
         private readonly string baseUrl;
+        private readonly SiteFixture site;
+        private readonly CookieContainer cookies = new CookieContainer();
         private readonly HttpClient client;
         public string Url { get; private set; }
         public string Html { get; private set; }
         public IDocument Doc { get; private set; }
 
-        public Browser(string baseUrl)
+        public Browser(string baseUrl, SiteFixture site)
         {
             this.baseUrl = baseUrl;
-            client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
+            this.site = site;
+            client = new HttpClient(new HttpClientHandler { CookieContainer = cookies });
         }
 
         /// <summary>
@@ -145,6 +156,15 @@ namespace Bag.Web.Tests
         }
 
         /// <summary>
+        /// 会话过期：丢掉 Cookie，当前页面不变
+        /// </summary>
+        public void ExpireSession()
+        {
+            foreach (Cookie cookie in cookies.GetCookies(new Uri(baseUrl)))
+                cookie.Expired = true;
+        }
+
+        /// <summary>
         /// 读出验证码：取验证码图片，再从测试页读出它存入 Session 的字符
         /// </summary>
         public string Captcha(string key)
@@ -155,7 +175,7 @@ namespace Bag.Web.Tests
         }
 
         /// <summary>
-        /// 在登录页注册一个新会员（注册后转到验证链接即已登录），返回其邮箱
+        /// 在登录页注册一个新会员，打开邮件中的验证链接后即已登录，返回其邮箱
         /// </summary>
         public string RegisterMember(string password = "123456")
         {
@@ -163,6 +183,9 @@ namespace Bag.Web.Tests
             Get("/User/Login.aspx");
             Click("btnReg", ("TxtUserId", email), ("TxtUserName", "会员" + email.Substring(1, 4)), ("TxtPassword", password),
                 ("TxtPassword2", password), ("txtVal", Captcha("regvc")));
+            // 转到的页面不带验证码
+            Assert.EndsWith("/User/RegisterEmail.aspx?email=" + email, Url);
+            Get("/User/" + Regex.Match(site.Mails(email).Single(), @"RegisterValidate\.aspx\?email=[^'<]+&validate=\w+").Value);
             Assert.Contains("注册成功", Html);
             return email;
         }

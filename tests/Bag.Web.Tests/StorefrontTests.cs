@@ -114,6 +114,9 @@ namespace Bag.Web.Tests
             Assert.Contains("￥518.00 元", b.Html);
 
             Assert.Equal("请先登录！", b.Get("/AddFav.aspx?id=5").Alert);
+            // 还没有图片的商品
+            Browser a = site.NewBrowser().LoginAdmin().Get("/Admin/AddBag.aspx").Click("Button1", AdminTests.Fields("无图包"));
+            Assert.Contains("无图包", b.Get("/AddCart.aspx?id=" + a.Url.Split('=').Last()).Html);
         }
 
         [Fact]
@@ -127,6 +130,9 @@ namespace Bag.Web.Tests
             // 只改第一行的数量
             b.PostBack(b.Field("TextBox1").GetAttribute("name"), "", ("TextBox1", "3"));
             Assert.Contains("￥1456.00 元", b.Html);
+            // 不是正整数的数量不改
+            foreach (string bad in new[] { "abc", "-2" })
+                Assert.Contains("￥1456.00 元", b.PostBack(b.Field("TextBox1").GetAttribute("name"), "", ("TextBox1", bad)).Html);
 
             b.ClickLink("删除", 1);
             Assert.DoesNotContain("链条斜挎小包", b.Html);
@@ -145,6 +151,9 @@ namespace Bag.Web.Tests
             b.Get("/AddCart.aspx?id=2").ClickLink("删除");
             Assert.Contains("￥0.00 元", b.Html);
             Assert.EndsWith("/Cart.aspx", b.Click("ImageButton2").Url);
+            // 会话过期后点删除
+            b.Get("/AddCart.aspx?id=2").ExpireSession();
+            Assert.NotNull(b.ClickLink("删除").Field("ImageButton2"));
         }
 
         [Fact]
