@@ -59,24 +59,24 @@ namespace Bag.Web
         //发送验证邮件，成功返回 true
         public bool SendValidateEmail(string userEmail,string validateGuid)
         {
-            string gameEmail = "noreply@shop.example";
+            string sendEmail = "noreply@shop.example";
             string emailPwd = "YOUR_SMTP_PASSWORD";
             Smtp smtpMail = new Smtp();
             //设置电子邮箱要获取验证
             smtpMail.Authentication = SmtpAuthentication.httpauthBasicCurrent;
             smtpMail.LogStream = null;
             smtpMail.HostName = "smtp.163.com";
-            smtpMail.Domain = gameEmail;
+            smtpMail.Domain = sendEmail;
             smtpMail.Password = emailPwd;
             smtpMail.Port = 25;
-            smtpMail.UserName = gameEmail;
+            smtpMail.UserName = sendEmail;
 
             AddressList mailToList = new AddressList();
             mailToList.Add(new Address(userEmail));
 
             Message message = new Message();
             message.Charset = System.Text.Encoding.UTF8;
-            message.From = gameEmail;
+            message.From = sendEmail;
             message.To = mailToList;
             message.Subject = "示例商城[邮箱验证]";
             message.BodyHtml = string.Format(@"<html><form>欢迎注册示例箱包公司会员，请点击以下链接激活您的账号：<br/><br/><a href ='http://shop.example/User/RegisterValidate.aspx?email={0}&validate={1}'>http://shop.example/User/RegisterValidate.aspx?email={0}&validate={1}</a></form></html>", userEmail, validateGuid);

@@ -34,12 +34,12 @@ namespace Bag.Web.User
             v_moneytype = Request["v_moneytype"];
             remark1 = Request["remark1"];
             remark2 = Request["remark2"];
-            String text = v_oid + v_pstatus + v_amount + v_moneytype + key;
+            String md5Createstr = v_oid + v_pstatus + v_amount + v_moneytype + key;
 
 
-             text = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(text, "md5").ToUpper();
+             md5Createstr = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(md5Createstr, "md5").ToUpper();
 
-            if (text.Equals(v_md5str))
+            if (md5Createstr.Equals(v_md5str))
             {
                
                 if (v_pstatus.Equals("20"))
