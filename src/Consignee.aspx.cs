@@ -53,10 +53,10 @@ namespace Bag.Web
                 newcon.Phone = TextBox5.Text.Trim();
                 newcon.UserID = ((Bag.Modle.User)Session["user"]).ID;
 
-                Bag.Modle.Consignee ViewStateStr = (Bag.Modle.Consignee)this.ViewState["cons"];
-                if (ViewStateStr != null)
+                Bag.Modle.Consignee oldcon = (Bag.Modle.Consignee)this.ViewState["cons"];
+                if (oldcon != null)
                 {
-                    newcon.ID = ViewStateStr.ID;
+                    newcon.ID = oldcon.ID;
                     if (new Bag.BLL.ConsigneeManager().UpdConsignee(newcon) > 0)
                     {
                         this.ViewState.Remove("cons");
@@ -102,10 +102,10 @@ namespace Bag.Web
                 string[] address = con.ConAddress.Split(new char[] { ' ' }, 4);
                 int? ProID = address[0] == "" ? 0 : ((List<Province>)Application["province"]).Where(p => p.ProName == address[0]).Select(p => p.ID).First();
                 int? CityID = address[1] == "" ? 0 : ((List<City>)Application["city"]).Where(c => c.CityName == address[1]).Select(c => c.ID).First();
-                int? County = address[2] == "" ? 0 : ((List<County>)Application["county"]).Where(v => v.CountyName == address[2]).Select(v => v.ID).First();
+                int? CountyID = address[2] == "" ? 0 : ((List<County>)Application["county"]).Where(v => v.CountyName == address[2]).Select(v => v.ID).First();
                 cddProvince.SelectedValue = ProID.ToString();
                 cddCity.SelectedValue = CityID.ToString();
-                cddVilliage.SelectedValue = County.ToString();
+                cddVilliage.SelectedValue = CountyID.ToString();
                 this.TextBox2.Text = address[3];
                 this.TextBox3.Text =con.Zip;
                 this.TextBox4.Text = con.MobilePhone;
