@@ -68,7 +68,7 @@ namespace Bag.Web
                     {
                         //开始保存文件
                         fileUpload.SaveAs(fileSavePath);
-                        msg = "提示：文件“" + newFilename + "”成功上传，文件类型为：" + fileUpload.PostedFile.ContentType + "，文件大小为：" + ((fileSize / 1024) < 0.01 ? 0.01 : (fileSize / 1024)).ToString("#0.00") + "KB";
+                        msg = "提示：文件“" + newFilename + "”成功上传，文件类型为：" + fileUpload.PostedFile.ContentType + "，文件大小为：" + ((fileSize / (int)FileSizeType.KB) < 0.01 ? 0.01 : (fileSize / (int)FileSizeType.KB)).ToString("#0.00") + "KB";
 
                         return dirname + newFilename;
                     }
@@ -102,7 +102,6 @@ namespace Bag.Web
                 return null;
             }
             //上传文件的后缀名
-            int indexof = fileUpload.FileName.LastIndexOf(".");
             string ext = Path.GetExtension(fileUpload.FileName).ToLower();
 
             if (ext == ".doc" || ext == ".docx" || ext == ".pdf" || ext == ".ppt" || ext == ".pps")
@@ -139,7 +138,7 @@ namespace Bag.Web
                     try
                     {
                         fileUpload.SaveAs(path);
-                        msg = "提示：文件“" + newFilename + "”成功上传，文件类型为：" + fileUpload.PostedFile.ContentType + "，文件大小为：" + ((fileSize / 1024) < 0.01 ? 0.01 : (fileSize / 1024)).ToString("#0.00") + "KB";
+                        msg = "提示：文件“" + newFilename + "”成功上传，文件类型为：" + fileUpload.PostedFile.ContentType + "，文件大小为：" + ((fileSize / (int)FileSizeType.KB) < 0.01 ? 0.01 : (fileSize / (int)FileSizeType.KB)).ToString("#0.00") + "KB";
 
                         return dirname  + newFilename;
 
@@ -176,7 +175,6 @@ namespace Bag.Web
                 return null;
             }
             //上传文件的后缀名
-            int indexof = fileUpload.FileName.LastIndexOf(".");
             string ext = Path.GetExtension(fileUpload.FileName).ToLower();
             if (ext == ".avi" || ext == ".flv" || ext == ".wmv" || ext == ".rmvb" || ext == ".mpg")
             {
@@ -212,7 +210,7 @@ namespace Bag.Web
                     try
                     {
                         fileUpload.SaveAs(path);
-                        msg = "提示：文件“" + newFilename + "”成功上传，文件类型为：" + fileUpload.PostedFile.ContentType + "，文件大小为：" + ((fileSize / 1024) < 0.01 ? 0.01 : (fileSize / 1024)).ToString("#0.00") + "KB";
+                        msg = "提示：文件“" + newFilename + "”成功上传，文件类型为：" + fileUpload.PostedFile.ContentType + "，文件大小为：" + ((fileSize / (int)FileSizeType.KB) < 0.01 ? 0.01 : (fileSize / (int)FileSizeType.KB)).ToString("#0.00") + "KB";
 
                         return dirname + newFilename;
 
@@ -333,7 +331,7 @@ namespace Bag.Web
                     ImgWidth = image.Width * height / image.Height;
                     break;
                 case ThubMode.Cut:
-                    if ((double)image.Width / (double)image.Height > (double)ImgWidth / (double)ImgHeight)
+                    if ((double)image.Width / image.Height > (double)ImgWidth / ImgHeight)
                     {
                         //原图比缩略图宽，裁剪宽度
                         cutheight = image.Height;
@@ -531,9 +529,8 @@ namespace Bag.Web
 
                 return true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string d = ex.Message;
                 return false;
             }
             finally
