@@ -16,19 +16,16 @@ namespace Bag.Web
         {
             if (!IsPostBack)
             {
-                if (!IsPostBack)
+                if (Request["orderID"] != null)
                 {
-                    if (Request["orderID"] != null)
-                    {
-                        int orderId = Convert.ToInt32(Request["orderID"]);
-                        //订单绑定
-                        Order myorder = orderManager.GetModle(orderId);
-                        if (myorder == null || Session["user"] == null || myorder.UID != ((Bag.Modle.User)Session["user"]).ID)
-                            Response.Redirect("default.aspx");
-                        Label1.Text = myorder.OrderNum;
-                        Label2.Text = myorder.SumPrice.Value.ToString("#0.00");
-                        Label3.Text = "转账支付";
-                    }
+                    int orderId = Convert.ToInt32(Request["orderID"]);
+                    //订单绑定
+                    Order myorder = orderManager.GetModle(orderId);
+                    if (myorder == null || Session["user"] == null || myorder.UID != ((Bag.Modle.User)Session["user"]).ID)
+                        Response.Redirect("default.aspx");
+                    Label1.Text = myorder.OrderNum;
+                    Label2.Text = myorder.SumPrice.Value.ToString("#0.00");
+                    Label3.Text = "转账支付";
                 }
             }
         }
