@@ -28,7 +28,7 @@ namespace Bag.Web
             {
                 g.Clear(Color.White);
                 for (int i = 0; i < 6; i++)
-                    g.DrawLine(Pens.Silver, ran.Next(70), ran.Next(24), ran.Next(70), ran.Next(24));
+                    g.DrawLine(Pens.Silver, ran.Next(image.Width), ran.Next(image.Height), ran.Next(image.Width), ran.Next(image.Height));
                 g.DrawString(code, font, Brushes.DarkBlue, 4, 2);
                 image.Save(ms, ImageFormat.Png);
                 context.Response.ContentType = "image/png";

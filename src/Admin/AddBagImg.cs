@@ -50,8 +50,7 @@ namespace Bag.Web.Admin
             {
                 id = Convert.ToInt32(((LinkButton)sender).CommandArgument);
             }
-            Modle.BagImg b = new Modle.BagImg();
-            b = bagImgMananger.GetModle(id);
+            Modle.BagImg b = bagImgMananger.GetModle(id);
             string simg = b.SImg;
             string bimg = b.BImg;
             if (bimg != "" && simg != "")

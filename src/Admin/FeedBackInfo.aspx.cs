@@ -21,8 +21,7 @@ namespace Bag.Web.Admin
                 Response.Redirect("~/admin/");
             try
             {
-                Bag.Modle.FeedBack feedBackModle = new Bag.Modle.FeedBack();
-                feedBackModle = new FeedBackManager().GetFeedBackByID(int.Parse(Request.QueryString["id"].ToString()));
+                Bag.Modle.FeedBack feedBackModle = new FeedBackManager().GetFeedBackByID(int.Parse(Request.QueryString["id"].ToString()));
 
                 txtTitle.Text = feedBackModle.FTitle;
                 txtContent.Text = feedBackModle.FContent;

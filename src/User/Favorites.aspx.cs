@@ -105,8 +105,7 @@ namespace Bag.Web.User
 
         public Bag.Modle.BagPro GetModle(int pId)
         {
-            Bag.Modle.BagPro bag = bagManager.GetModle(pId);
-            return bag;
+            return bagManager.GetModle(pId);
         }
     }
 }

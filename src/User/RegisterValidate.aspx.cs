@@ -21,7 +21,7 @@ namespace Bag.Web.User
             if (Request.QueryString["validate"] != null)
                 validateGuid = Request.QueryString["validate"].ToString();
             string retGuid = um.GetGuidByEmail(userEmail);
-            if (validateGuid != "" && validateGuid == um.GetGuidByEmail(userEmail))
+            if (validateGuid != "" && validateGuid == retGuid)
             {
                 //更新验证字段
                 if (um.UpdValidate(string.Format("UPDATE users SET validate='' WHERE email='{0}'", userEmail.Replace("'", "''"))) < 1)
