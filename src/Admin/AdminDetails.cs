@@ -25,7 +25,6 @@ namespace Bag.Web.Admin
             if (TxtOldPassword.Text == ((Modle.Admin)Session["Admin"]).AdminPwd)
             {
                 Modle.Admin adminnew = (Modle.Admin)Session["Admin"];
-                adminnew.ID = ((Modle.Admin)Session["Admin"]).ID;
                 adminnew.AdminPwd = TxtPassword.Text;
                 am.UpdAdmin(adminnew);
                 JSHelper.Alert("修改成功！");
