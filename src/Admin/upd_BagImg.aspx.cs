@@ -58,7 +58,7 @@ namespace Bag.Web.Admin
 
                 // 获取存入ViewState的图片id。
                 int id = ExHelper.ToInt32(ViewState["ID"]);
-                // 实例化Modle类 得到类中字段信息用于填入到数据库
+                // 取出图片的Modle对象 得到类中字段信息用于填入到数据库
                 BagImg bag = bagImgManager.GetModle(id);
                 // 修改前原图片路径
                 string imgSimg = bag.SImg;
